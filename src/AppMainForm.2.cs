@@ -1,0 +1,154 @@
+/*
+ * Declares the main form's controls, tray icon and menus, together with the handlers for the tray
+ * and form context menus. The constructor builds the controls and then wires the menu and control
+ * events. The handlers either change whether the window is visible or pass the work on to
+ * bossHelperUCtrl or to helper methods of the form. Restore stops the boss service, clears the
+ * cache and starts the service again, in that order, with pauses between the steps.
+ */
+namespace EldeTix.MelvaLio
+{
+    using System;
+    using System.ComponentModel;
+    using System.Runtime.CompilerServices;
+    using System.Threading;
+    using System.Windows.Forms;
+    using EldeTix.CalnenorCyResource.UpgradeApp;
+    using EldeTix.Cy.CalnenorCyResource.Base;
+    using EldeTix.Cy.CalnenorCyUpgrade;
+    using EldeTix.Common;
+    using EldeTix.Common.DataEntity.Common;
+    using EldeTix.DataEntity;
+    using EldeTix.Cy.CalnenorCyResource.SystemApp;
+    using EldeTix.MelvaLio.WinUI.Ctrls;
+    using EldeTix.MelvaLio.WinUI.Forms;
+    using EldeTix.CalnenorMobileUtility;
+    using EldeTix.CalnenorMobileUtility.Business;
+    using EldeTix.CalnenorMobileUtility.Business.MobileBoss;
+    using EldeTix.CalnenorMobileUtility.Bean;
+    using EldeTix.Win.UI.Forms;
+    using EldeTix.Common.WinUI.Forms;
+
+    /// <summary>
+    /// AppMainForm
+    /// </summary>
+    public partial class AppMainForm : Form
+    {
+        /// <summary>
+        /// This is the Win32 WM_SYSCOMMAND message id; the SC_ values below are its minimize,
+        /// maximize and restore command codes.
+        /// </summary>
+        private const int WM_SYSCOMMAND = 0x112;
+        private const int SC_MINIMIZE = 0xf020;
+        private const int SC_MAXIMIZE = 0xf030;
+        private const int SC_RESTORE = 0xf120;
+        private NotifyIcon notifyIcon;
+        private ContextMenuStrip contextMenuTray;
+        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripMenuItem toolStripMenuItem3;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStrip toolStripMain;
+        private ToolStripSeparator toolStripSeparator3;
+        private StatusStrip statusStripMain;
+        private ToolStripStatusLabel statusLabelService;
+        private ToolStripStatusLabel statusLabel2;
+        private ToolStripStatusLabel statusLabel3;
+        private ToolStripStatusLabel statusLabelRing;
+        private Panel panel1;
+        private RichTextBox richTextBox1;
+        private Panel panel2;
+        private Label label1;
+        private Label label2;
+        private Panel panel3;
+        private ContextMenuStrip contextMenuForm;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripMenuItem menuItemClose;
+        private ToolStripSeparator toolStripSeparator5;
+        private ToolStripSplitButton toolStripSplitButton1;
+        private ToolStripSeparator toolStripSeparator6;
+        private ToolStripMenuItem toolStripMenuItem4;
+        private ToolStripButton toolStripButtonStart;
+        private ToolStripButton toolStripButtonStop;
+        private ToolStripSeparator toolStripSeparator7;
+        private ToolStripButton toolStripButtonInit;
+        private ToolStripButton toolStripButtonRestore;
+        /// <summary>
+        /// Starts as null; the toolbar and menu handlers dereference it.
+        /// </summary>
+        private BossHelperUCtrl bossHelperUCtrl = null;
+        private IContainer components = null;
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public AppMainForm()
+        {
+            // InitializeComponent must run first, because the event wiring that follows attaches
+            // handlers to controls it creates.
+            this.InitializeComponent();
+            this.RightMenuEvent();
+            this.CtrlEventBind();
+        }
+
+        private void menuPrintState_Click(object sender, EventArgs e)
+        {
+            this.V3PrintStateChange(true);
+        }
+
+        private void menuRingService_Click(object sender, EventArgs e)
+        {
+            this.ShowRingService();
+        }
+
+        private void menuClearCache_Click(object sender, EventArgs e)
+        {
+            this.ClearCacheData();
+        }
+
+        private void menuExit_Click(object sender, EventArgs e)
+        {
+            // Application.Exit raises FormClosing on this form, so exiting from the tray still
+            // asks for confirmation.
+            Application.Exit();
+        }
+
+        private void menuServerList_Click(object sender, EventArgs e)
+        {
+            this.bossHelperUCtrl.ServiceOpenHighLvCmd();
+        }
+
+        private void notifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            // Double-clicking the tray icon brings back the window that SizeChanged hid when it
+            // was minimized.
+            this.ActivateWindows();
+        }
+
+        private void menuShow_Click(object sender, EventArgs e)
+        {
+            this.ActivateWindows();
+        }
+
+        private void btnRestore_Click(object sender, EventArgs e)
+        {
+            // The cache is cleared in the gap between stopping and starting the service. The two
+            // 300 ms sleeps block the UI thread for about 600 ms in total.
+            this.ResetPrintState();
+            this.bossHelperUCtrl.ServiceStop();
+            Thread.Sleep(300);
+            this.ClearCachePrintState("正在清除缓存..");
+            Thread.Sleep(300);
+            this.bossHelperUCtrl.ServiceStart();
+        }
+
+        private void menuClose_Click(object sender, EventArgs e)
+        {
+            // Resetting to Normal first means the window comes back at normal size when it is
+            // shown again. SizeChanged hides the window only when it is Minimized, so this change
+            // does not trigger it.
+            base.WindowState = FormWindowState.Normal;
+            this.Hide();
+        }
+    }
+}

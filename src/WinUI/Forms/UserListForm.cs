@@ -1,0 +1,82 @@
+/*
+ * A BaseForm that lists users in a grid, with add, modify, delete and close toolbar buttons. The
+ * constructor builds the controls, turns on IsNavigaControl, turns off column auto-generation and
+ * then loads the users with FillUserInfos.
+ */
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using EldeTix.Common.DataEntity.Common;
+using EldeTix.MelvaLio.WinUI.Ctrls;
+using EldeTix.MelvaLio.WinUI.Help;
+using EldeTix.MelvaLio.WinUI.Manages;
+using EldeTix.CalnenorMobileUtility;
+
+using EldeTix.Common.BeanDataAccess;
+using EldeTix.Common.Stream;
+using EldeTix.Common.DataBase;
+using EldeTix.CalnenorMobileUtility.Bean;
+using EldeTix.Cy.CalnenorCyResource.UserManage;
+using EldeTix.Cy.CalnenorCyResource.Base;
+using EldeTix.Cy.CalnenorCyResource.Stream;
+using EldeTix.Cy.CalnenorCyResource.MsgWarn;
+using EldeTix.CalnenorMobileUtility.Business;
+
+using EldeTix.Win.UI.Controls;
+using EldeTix.Win.UI.Forms;
+using EldeTix.CalnenorCyResource.MsgWarn;
+using EldeTix.MelvaLio.Properties;
+
+namespace EldeTix.MelvaLio.WinUI.Forms
+{
+    public partial class UserListForm : BaseForm
+    {
+        private ToolStrip toolStrip1;
+        private ToolStripButton toolstripbtnAdd;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripButton toolstripbtnModify;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStripButton toolstripbtnDelete;
+        private ToolStripButton toolstripbtnClose;
+        private DataGridView dataGridViewList;
+        private DataGridViewTextBoxColumn Column1;
+        private DataGridViewTextBoxColumn Column2;
+        private DataGridViewTextBoxColumn Column3;
+        private DataGridViewTextBoxColumn Column4;
+        private IContainer components = null;
+
+        /// <summary>
+        /// 窗体构造
+        /// </summary>
+        public UserListForm()
+        {
+            InitializeComponent();
+
+            this.IsNavigaControl = true;
+
+            // With AutoGenerateColumns off, the grid shows only its four designer columns instead
+            // of adding one for each data column. It is set before FillUserInfos loads the data,
+            // so no extra columns appear.
+            dataGridViewList.AutoGenerateColumns = false;
+
+            // Users are loaded while the form is still being constructed, before it is shown.
+            FillUserInfos();
+        }
+
+        #region 窗体事件
+
+        
+
+        #endregion
+
+        #region 按钮事件
+
+        private void toolstripbtnClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        #endregion
+    }
+}
