@@ -9,6 +9,7 @@ namespace EldeTix.MelvaLio
 {
     using System;
     using System.ComponentModel;
+    using System.IO;
     using System.Runtime.CompilerServices;
     using System.Threading;
     using System.Windows.Forms;
@@ -27,6 +28,7 @@ namespace EldeTix.MelvaLio
     using EldeTix.CalnenorMobileUtility.Bean;
     using EldeTix.Win.UI.Forms;
     using EldeTix.Common.WinUI.Forms;
+    using EldeTix.CalnenorCommDataBase;
 
     /// <summary>
     /// AppMainForm
@@ -150,5 +152,143 @@ namespace EldeTix.MelvaLio
             base.WindowState = FormWindowState.Normal;
             this.Hide();
         }
+
+        /// <summary>
+        /// Whether the boss service's state texts go into the state log.
+        /// </summary>
+        private bool printState = true;
+
+        private void RightMenuEvent()
+        {
+            this.contextMenuTray.Items.AddRange(new ToolStripItem[]
+            {
+                toolStripMenuItem1, toolStripMenuItem2, toolStripSeparator1,
+                new ToolStripMenuItem("响铃服务", null, this.menuRingService_Click),
+                new ToolStripMenuItem("服务器列表", null, this.menuServerList_Click),
+                new ToolStripMenuItem("清除缓存", null, this.menuClearCache_Click),
+                toolStripSeparator2, toolStripMenuItem3
+            });
+            this.toolStripMenuItem1.Click += new EventHandler(this.menuShow_Click);
+            this.toolStripMenuItem2.Click += new EventHandler(this.menuPrintState_Click);
+            this.toolStripMenuItem3.Click += new EventHandler(this.menuExit_Click);
+            this.contextMenuForm.Items.AddRange(new ToolStripItem[]
+            {
+                new ToolStripMenuItem("清除缓存", null, this.menuClearCache_Click), toolStripSeparator4, menuItemClose
+            });
+            this.menuItemClose.Click += new EventHandler(this.menuClose_Click);
+            this.notifyIcon.MouseDoubleClick += new MouseEventHandler(this.notifyIcon_MouseDoubleClick);
+        }
+
+        private void CtrlEventBind()
+        {
+            this.bossHelperUCtrl.EventBtnParamsChange += new EventHandler(this.UpdateParamsSave);
+            this.bossHelperUCtrl.EventBtnServiceChange += new EventHandler(this.ServiceStart);
+            MBStateMsg.Printed += this.PrintState;
+        }
+
+        private void DisplayStatusMsg()
+        {
+            this.statusLabelService.Text = "服务：" + (this.bossHelperUCtrl.ServiceRunning ? "运行中" : "已停止");
+            this.statusLabel2.Text = "数据库：" + (AppProperty.DbConfig == null ? "" : AppProperty.DbConfig.Data.DataBaseName);
+            this.statusLabel3.Text = "计算机：" + SystemInformation.ComputerName;
+        }
+
+        private void SystemLogin()
+        {
+            using (UserVerifyForm form = new UserVerifyForm())
+            {
+                if (form.ShowDialog(this) != DialogResult.OK)
+                {
+                    this.ExitSystem();
+                }
+            }
+        }
+
+        private void ExitSystem()
+        {
+            // Close raises FormClosing, which asks for confirmation.
+            this.Close();
+        }
+
+        private void ActivateWindows()
+        {
+            this.Show();
+            base.WindowState = FormWindowState.Normal;
+            this.Activate();
+        }
+
+        private void menuUserManage_Click(object sender, EventArgs e)
+        {
+            using (UserListForm form = new UserListForm())
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        #region 状态打印
+
+        /// <summary>
+        /// Prints a state line in the state log; the boss service's texts come here from any thread.
+        /// </summary>
+        private void PrintState(string text)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<string>(this.PrintState), text);
+                return;
+            }
+            this.DisplayStatusMsg();
+            if (this.printState)
+            {
+                this.richTextBox1.AppendText(string.Format("{0:HH:mm:ss} {1}\n", DateTime.Now, text));
+            }
+        }
+
+        private void V3PrintStateChange(bool print)
+        {
+            this.printState = true;
+            this.PrintState(print ? "状态打印已开启" : "状态打印已关闭");
+            this.printState = print;
+        }
+
+        private void ResetPrintState()
+        {
+            this.richTextBox1.Clear();
+        }
+
+        private void ClearCachePrintState(string text)
+        {
+            this.PrintState(text);
+            MBDataCache.ClearCache();
+            this.PrintState("缓存已清除");
+        }
+
+        private void ClearCacheData()
+        {
+            this.ClearCachePrintState("正在清除缓存..");
+        }
+
+        private void ShowRingService()
+        {
+            this.statusLabelRing.Text = "响铃服务：" + (this.bossHelperUCtrl.ServiceRunning ? "运行中" : "未开启");
+            this.PrintState(this.statusLabelRing.Text);
+        }
+
+        /// <summary>
+        /// Saves the test SQL script (the shipped MelvaLio.sql) where the user picks.
+        /// </summary>
+        private void BossDownTestSql()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { FileName = "MelvaLio.sql", Filter = "SQL 脚本|*.sql" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MelvaLio.sql"), dialog.FileName, true);
+                    this.PrintState("测试SQL脚本已保存：" + dialog.FileName);
+                }
+            }
+        }
+
+        #endregion
     }
 }

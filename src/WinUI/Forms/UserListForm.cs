@@ -5,6 +5,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Windows.Forms;
 
 using EldeTix.Common.DataEntity.Common;
@@ -66,11 +67,63 @@ namespace EldeTix.MelvaLio.WinUI.Forms
 
         #region 窗体事件
 
-        
+        /// <summary>
+        /// Fills the grid with the users.
+        /// </summary>
+        private void FillUserInfos()
+        {
+            dataGridViewList.DataSource = UserManage.GetUsers();
+        }
+
+        /// <summary>
+        /// The user row under the grid's current row, or null.
+        /// </summary>
+        private DataRow CurrentUser()
+        {
+            DataGridViewRow row = dataGridViewList.CurrentRow;
+            return row == null ? null : ((DataRowView)row.DataBoundItem).Row;
+        }
+
+        private void ModifyUser(DataRow rowUser)
+        {
+            using (UserModifyForm form = new UserModifyForm())
+            {
+                form.RowAdd = rowUser == null;
+                form.RowUser = rowUser;
+                if (form.ShowDialog(this) == DialogResult.OK)
+                {
+                    FillUserInfos();
+                }
+            }
+        }
 
         #endregion
 
         #region 按钮事件
+
+        private void toolstripbtnAdd_Click(object sender, EventArgs e)
+        {
+            ModifyUser(null);
+        }
+
+        private void toolstripbtnModify_Click(object sender, EventArgs e)
+        {
+            DataRow rowUser = CurrentUser();
+            if (rowUser != null)
+            {
+                ModifyUser(rowUser);
+            }
+        }
+
+        private void toolstripbtnDelete_Click(object sender, EventArgs e)
+        {
+            DataRow rowUser = CurrentUser();
+            if (rowUser != null && MessageBox.Show("确认删除用户 " + rowUser["UserID"] + " 吗？", "删除提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
+            {
+                UserManage.Delete(rowUser["Id"]);
+                FillUserInfos();
+            }
+        }
 
         private void toolstripbtnClose_Click(object sender, EventArgs e)
         {

@@ -29,6 +29,8 @@ using EldeTix.Common.Encrypt;
 using EldeTix.Win.UI.Controls;
 using EldeTix.Win.UI.Forms;
 using EldeTix.CalnenorCyResource.MsgWarn;
+using EldeTix.Common.WinUtils;
+using EldeTix.MelvaLio.WinUI.Manages;
 
 namespace EldeTix.MelvaLio.WinUI.Forms
 {
@@ -95,9 +97,53 @@ namespace EldeTix.MelvaLio.WinUI.Forms
         
         #region 窗体事件
 
+        private void UserModifyForm_Load(object sender, EventArgs e)
+        {
+            InitUserInfo();
+        }
+
+        /// <summary>
+        /// Fills the fields from RowUser, when a row is given.
+        /// </summary>
+        private void InitUserInfo()
+        {
+            if (myRowUser == null)
+            {
+                return;
+            }
+            txtValue1.Text = myRowUser["UserID"].ToString();
+            txtValue2.Text = myRowUser["UserName"].ToString();
+            txtValue3.Text = myRowUser["UserValue"].ToString();
+            txtPass1.Text = myRowUser["UserPwd"].ToString();
+            txtPassConfirm.Text = txtPass1.Text;
+        }
+
         #endregion
 
         #region 按钮事件
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (txtValue1.Text.Length == 0 || txtValue2.Text.Length == 0 || txtValue3.Text.Length == 0 || txtPass1.Text.Length == 0)
+            {
+                MessageBoxApp.Show("用户、姓名、验证值和密码都必须填写！");
+                return;
+            }
+            if (txtPass1.Text != txtPassConfirm.Text)
+            {
+                MessageBoxApp.Show("两次输入的密码不一致！");
+                return;
+            }
+            if (myRowAdd)
+            {
+                UserManage.Add(txtValue1.Text, txtValue2.Text, txtValue3.Text, txtPass1.Text);
+            }
+            else
+            {
+                UserManage.Modify(myRowUser["Id"], txtValue1.Text, txtValue2.Text, txtValue3.Text, txtPass1.Text);
+            }
+            this.DialogResult = DialogResult.OK;
+        }
 
         private void btnClose_Click(object sender, EventArgs e)
         {

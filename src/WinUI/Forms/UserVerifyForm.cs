@@ -25,6 +25,8 @@ using EldeTix.Win.UI.Forms;
 using EldeTix.CalnenorCyResource.MsgWarn;
 using EldeTix.Cy.CalnenorCyResource.MsgWarn;
 using EldeTix.Cy.CalnenorCyResource.SystemApp;
+using EldeTix.Common.WinUtils;
+using EldeTix.MelvaLio.WinUI.Manages;
 
 namespace EldeTix.MelvaLio.WinUI.Forms
 {
@@ -62,10 +64,33 @@ namespace EldeTix.MelvaLio.WinUI.Forms
 
         #region 窗体事件
 
-        
+        /// <summary>
+        /// The program's name, shown at the top of the dialog.
+        /// </summary>
+        private string GetAppName()
+        {
+            return Application.ProductName;
+        }
+
         #endregion
 
         #region 按钮事件
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (txtUser.Text.Length == 0 || txtPassword.Text.Length == 0 || txtValue.Text.Length == 0)
+            {
+                MessageBoxApp.Show("用户、密码和验证值都不能为空！");
+                return;
+            }
+            if (!UserManage.Verify(txtUser.Text, txtPassword.Text, txtValue.Text))
+            {
+                MessageBoxApp.Show("用户、密码或验证值错误！");
+                txtPassword.Text = "";
+                return;
+            }
+            this.DialogResult = DialogResult.OK;
+        }
 
         private void btnClose_Click(object sender, EventArgs e)
         {
