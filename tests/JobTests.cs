@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using EldeTix.CalnenorCommDataBase;
+using EldeTix.CalnenorMobileUtility;
+using EldeTix.Common.DataBase;
+using EldeTix.Common.DataEntity.Common;
+using EldeTix.MelvaLio;
+using EldeTix.MelvaLio.WinUI.Ctrls;
+using EldeTix.MelvaLio.WinUI.Forms;
+using Mono.Data.Sqlite;
+using Xunit;
+
+public class JobTests
+{
+    static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+    static readonly List<string> Messages = new List<string>();
+    static DialogResult answer = DialogResult.OK;
+
+    static JobTests()
+    {
+        string db = Path.Combine(Dir, "Test.db");
+        File.Delete(db);
+        SqliteConnection.CreateFile(db);
+        AppProperty.DbConfig = new DalConfig(new DataBaseData { DataBaseName = "Test.db", ConnectTimeOut = 15 });
+        DbHelper.ExecuteNonQuery(AppProperty.DbConfig, File.ReadAllText(Path.Combine(Dir, "MelvaLio.sql")));
+        MBDBConfigApp.SetDBConfig();
+    }
+
+    // Answers each message box the code shows, and keeps its text.
+    public JobTests()
+    {
+        Timer timer = new Timer { Interval = 200, Enabled = true };
+        timer.Tick += delegate
+        {
+            foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+            {
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    Messages.Add((string)text.GetValue(form));
+                    form.DialogResult = answer;
+                }
+                else if (form is UserVerifyForm && form.Modal)
+                {
+                    form.DialogResult = DialogResult.OK; // the login on Shown
+                }
+            }
+        };
+    }
+
+    static T Get<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    static object Call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+    }
+
+    static string Fetch(string url)
+    {
+        using (WebClient client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+        {
+            return client.DownloadString(url);
+        }
+    }
+
+    [Fact]
+    public void StartWithWrongDatabaseStartsConnectionTool()
+    {
+        string run = Path.Combine(Path.GetTempPath(), "melvalio-start");
+        Directory.CreateDirectory(run);
+        foreach (string file in Directory.GetFiles(Dir))
+        {
+            File.Copy(file, Path.Combine(run, Path.GetFileName(file)), true);
+        }
+        string config = Path.Combine(run, "CalnenorAppConfig.xml");
+        File.WriteAllText(config, File.ReadAllText(config).Replace("MelvaLio.db", "missing.db"));
+        ProcessStartInfo start = new ProcessStartInfo("mono", "MelvaLio.exe -w") { WorkingDirectory = run, UseShellExecute = false, RedirectStandardOutput = true };
+        using (Process process = Process.Start(start))
+        {
+            string output = process.StandardOutput.ReadToEnd();
+            Assert.True(process.WaitForExit(60000));
+            Assert.Contains("CalnenorConDB -F", output);
+        }
+    }
+
+    [Fact]
+    public void BossServiceServesSyncedRowsSavesParamsAndRefusesUsedPort()
+    {
+        int port = new Random().Next(20000, 30000);
+        BossHelperUCtrl ctrl = new BossHelperUCtrl();
+        Get<TextBox>(ctrl, "textBox2").Text = "localhost";
+        Get<NumericUpDown>(ctrl, "numEdit1").Value = port;
+        ctrl.UpdateParamsSave();
+        ctrl = new BossHelperUCtrl();
+        Assert.Equal(port, (int)Get<NumericUpDown>(ctrl, "numEdit1").Value);
+
+        ctrl.SyncOrderIsClose();
+        ctrl.ServiceStart();
+        string xml = Fetch("http://localhost:" + port + "/");
+        Assert.Contains("DD0002", xml);
+        Assert.Contains("SH0001", xml); // the start synced all
+
+        BossHelperUCtrl other = new BossHelperUCtrl();
+        other.ServiceStart();
+        Assert.Contains(Messages, m => m.Contains(port.ToString()));
+        Assert.False(other.ServiceRunning);
+
+        ctrl.InitBossService();
+        Assert.DoesNotContain("DD0002", Fetch("http://localhost:" + port + "/"));
+        ctrl.ServiceStop();
+        Assert.Throws<WebException>(() => Fetch("http://localhost:" + port + "/"));
+    }
+
+    [Fact]
+    public void LoginChecksUserPasswordAndValue()
+    {
+        UserVerifyForm form = new UserVerifyForm();
+        form.Show();
+        Get<TextBox>(form, "txtUser").Text = "admin";
+        Get<TextBox>(form, "txtValue").Text = "8888";
+        Call(form, "btnOK_Click", null, EventArgs.Empty);
+        Assert.Equal(DialogResult.None, form.DialogResult);
+        Get<TextBox>(form, "txtPassword").Text = "wrong";
+        Call(form, "btnOK_Click", null, EventArgs.Empty);
+        Assert.Equal(DialogResult.None, form.DialogResult);
+        Get<TextBox>(form, "txtPassword").Text = "123456";
+        Call(form, "btnOK_Click", null, EventArgs.Empty);
+        Assert.Equal(DialogResult.OK, form.DialogResult);
+    }
+
+    [Fact]
+    public void MainWindowClearsCacheAndAsksBeforeClosing()
+    {
+        AppMainForm main = new AppMainForm();
+        Call(main, "btnClearCache_Click", null, EventArgs.Empty);
+        Assert.Contains("缓存已清除", Get<RichTextBox>(main, "richTextBox1").Text);
+        answer = DialogResult.Cancel;
+        main.Show();
+        main.Close();
+        answer = DialogResult.OK;
+        Assert.False(main.IsDisposed);
+    }
+}
+
+static class FormsExtensions
+{
+    public static IEnumerable<Form> Cast(this FormCollection forms)
+    {
+        foreach (Form form in forms)
+        {
+            yield return form;
+        }
+    }
+}
