@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -135,6 +136,38 @@ public class JobTests
         Get<TextBox>(form, "txtPassword").Text = "123456";
         Call(form, "btnOK_Click", null, EventArgs.Empty);
         Assert.Equal(DialogResult.OK, form.DialogResult);
+    }
+
+    [Fact]
+    public void UserListAddsModifiesAndDeletesUsers()
+    {
+        UserListForm list = new UserListForm();
+        list.Show();
+        DataGridView grid = Get<DataGridView>(list, "dataGridViewList");
+        int before = grid.Rows.Count;
+        UserModifyForm add = new UserModifyForm { RowAdd = true };
+        foreach (string name in new[] { "txtValue1", "txtValue2", "txtValue3", "txtPass1" })
+        {
+            Get<TextBox>(add, name).Text = "u" + name;
+        }
+        Call(add, "btnSave_Click", null, EventArgs.Empty);
+        Assert.Equal(DialogResult.None, add.DialogResult); // confirmation differs
+        Get<TextBox>(add, "txtPassConfirm").Text = "utxtPass1";
+        Call(add, "btnSave_Click", null, EventArgs.Empty);
+        Call(list, "FillUserInfos");
+        Assert.Equal(before + 1, grid.Rows.Count);
+
+        grid.CurrentCell = grid.Rows[before].Cells[0];
+        UserModifyForm modify = new UserModifyForm { RowUser = ((DataRowView)grid.CurrentRow.DataBoundItem).Row };
+        modify.Show();
+        Get<TextBox>(modify, "txtValue2").Text = "改名";
+        Call(modify, "btnSave_Click", null, EventArgs.Empty);
+        Call(list, "FillUserInfos");
+        Assert.Equal("改名", grid.Rows[before].Cells[2].Value);
+
+        grid.CurrentCell = grid.Rows[before].Cells[0];
+        Call(list, "toolstripbtnDelete_Click", null, EventArgs.Empty);
+        Assert.Equal(before, grid.Rows.Count);
     }
 
     [Fact]
