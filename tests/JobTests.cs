@@ -22,6 +22,7 @@ public class JobTests
     static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
     static readonly List<string> Messages = new List<string>();
     static DialogResult answer = DialogResult.OK;
+    static readonly string SavedSql = Path.Combine(Path.GetTempPath(), "saved-test.sql");
 
     static JobTests()
     {
@@ -46,6 +47,17 @@ public class JobTests
                 {
                     Messages.Add((string)text.GetValue(form));
                     form.DialogResult = answer;
+                }
+                else if (form.Text == "Save As") // the file dialog: save to SavedSql
+                {
+                    foreach (Control c in form.Controls)
+                    {
+                        if (c.Text == "MelvaLio.sql") c.Text = SavedSql;
+                    }
+                    foreach (Control c in form.Controls)
+                    {
+                        if (c.Text == "Save") ((Button)c).PerformClick();
+                    }
                 }
                 else if (form is UserVerifyForm && form.Modal)
                 {
@@ -176,11 +188,37 @@ public class JobTests
         AppMainForm main = new AppMainForm();
         Call(main, "btnClearCache_Click", null, EventArgs.Empty);
         Assert.Contains("缓存已清除", Get<RichTextBox>(main, "richTextBox1").Text);
-        answer = DialogResult.Cancel;
         main.Show();
+        Call(main, "menuClose_Click", null, EventArgs.Empty);
+        Assert.False(main.Visible);
+        Call(main, "menuShow_Click", null, EventArgs.Empty);
+        Assert.True(main.Visible);
+        Call(main, "menuRingService_Click", null, EventArgs.Empty);
+        Assert.Contains("响铃服务：未开启", Get<RichTextBox>(main, "richTextBox1").Text);
+        Call(main, "menuServerList_Click", null, EventArgs.Empty);
+        Assert.Contains(Messages, m => m.Contains("老板助手服务地址"));
+        answer = DialogResult.Cancel;
         main.Close();
         answer = DialogResult.OK;
         Assert.False(main.IsDisposed);
+    }
+
+    [Fact]
+    public void DownloadTestSqlSavesTheScript()
+    {
+        File.Delete(SavedSql);
+        AppMainForm main = new AppMainForm();
+        Call(main, "btnDownTestSql_Click", null, EventArgs.Empty);
+        Assert.Equal(File.ReadAllText(Path.Combine(Dir, "MelvaLio.sql")), File.ReadAllText(SavedSql));
+        Assert.Contains(SavedSql, Get<RichTextBox>(main, "richTextBox1").Text);
+    }
+
+    [Fact]
+    public void LinkOpensMobileHelper()
+    {
+        BossHelperUCtrl ctrl = new BossHelperUCtrl();
+        Call(Get<LinkLabel>(ctrl, "linkLabel1"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+        Assert.Contains(Application.OpenForms.Cast(), f => f is EldeTix.MelvaLio.WinUI.Help.MobileHelper);
     }
 }
 
