@@ -10,7 +10,10 @@ namespace EldeTix.MelvaLio.WinUI
     {
         public static T Put<T>(Control parent, T control, string text, int x, int y, int width, int height = 0) where T : Control
         {
-            control.Text = text;
+            if (text.Length > 0)
+            {
+                control.Text = text; // an empty text would blank a number box's value
+            }
             control.SetBounds(x, y, width, height > 0 ? height : control.Height);
             parent.Controls.Add(control);
             return control;
