@@ -4,6 +4,7 @@
  */
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using EldeTix.Common;
 using EldeTix.Common.WinUtils;
@@ -23,6 +24,23 @@ namespace EldeTix.MelvaLio
                 if (process.Id != current.Id)
                 {
                     return process;
+                }
+            }
+            // Under Mono another instance is listed as "mono-sgen"; its command line names this exe.
+            string exe = Path.GetFileName(typeof(Program).Assembly.Location);
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    string[] cmdline = File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0');
+                    if (process.Id != current.Id && Path.GetFileName(cmdline[0]).StartsWith("mono")
+                        && Array.Exists(cmdline, arg => Path.GetFileName(arg) == exe))
+                    {
+                        return process;
+                    }
+                }
+                catch (IOException)
+                {// the process has ended, or there is no /proc
                 }
             }
             return null;

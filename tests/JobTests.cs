@@ -26,10 +26,10 @@ public class JobTests
 
     static JobTests()
     {
-        string db = Path.Combine(Dir, "Test.db");
+        string db = Path.Combine(Dir, "MelvaLio.db");
         File.Delete(db);
         SqliteConnection.CreateFile(db);
-        AppProperty.DbConfig = new DalConfig(new DataBaseData { DataBaseName = "Test.db", ConnectTimeOut = 15 });
+        AppProperty.DbConfig = new DalConfig(new DataBaseData { DataBaseName = "MelvaLio.db", ConnectTimeOut = 15 });
         DbHelper.ExecuteNonQuery(AppProperty.DbConfig, File.ReadAllText(Path.Combine(Dir, "MelvaLio.sql")));
         MBDBConfigApp.SetDBConfig();
     }
@@ -102,6 +102,24 @@ public class JobTests
             string output = process.StandardOutput.ReadToEnd();
             Assert.True(process.WaitForExit(60000));
             Assert.Contains("CalnenorConDB -F", output);
+        }
+    }
+
+    [Fact]
+    public void RunningInstanceFindsTheOtherMonoProcessNotItsWrapper()
+    {
+        MethodInfo check = typeof(AppMainForm).Assembly.GetType("EldeTix.MelvaLio.Program").GetMethod("RunningInstance");
+        using (Process wrapper = Process.Start(new ProcessStartInfo("timeout", "60 mono MelvaLio.exe") { WorkingDirectory = Dir, UseShellExecute = false }))
+        {
+            Process other = null;
+            for (int i = 0; i < 100 && other == null; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                other = (Process)check.Invoke(null, null);
+            }
+            other.Kill();
+            Assert.NotEqual(wrapper.Id, other.Id);
+            Assert.True(wrapper.WaitForExit(10000));
         }
     }
 
