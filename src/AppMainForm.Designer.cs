@@ -19,9 +19,9 @@ namespace EldeTix.MelvaLio
             this.toolStripSeparator7 = new ToolStripSeparator();
             this.toolStripSeparator5 = new ToolStripSeparator();
             this.toolStripSeparator6 = new ToolStripSeparator();
-            this.toolStripMenuItem4 = new ToolStripMenuItem("用户列表", Resources.UserKey, this.menuUserManage_Click);
-            this.toolStripSplitButton1 = new ToolStripSplitButton("用户管理", Resources.UserKey, this.menuUserManage_Click);
-            this.toolStripSplitButton1.DropDownItems.Add(this.toolStripMenuItem4);
+            this.menuItemUserList = new ToolStripMenuItem("用户列表", Resources.UserKey, this.menuUserManage_Click);
+            this.toolStripSplitButtonUserManage = new ToolStripSplitButton("用户管理", Resources.UserKey, this.menuUserManage_Click);
+            this.toolStripSplitButtonUserManage.DropDownItems.Add(this.menuItemUserList);
             this.toolStripMain = new ToolStrip();
             this.toolStripMain.Items.AddRange(new ToolStripItem[]
             {
@@ -29,13 +29,13 @@ namespace EldeTix.MelvaLio
                 new ToolStripButton("全部同步", null, this.btnSyncAll_Click), new ToolStripButton("同步售后", null, this.btnSyncAfterSale_Click),
                 new ToolStripButton("同步订单", null, this.btnSyncOrder_Click), new ToolStripButton("同步已结订单", null, this.btnSyncOrderIsClose_Click),
                 toolStripSeparator5, new ToolStripButton("下载测试SQL", null, this.btnDownTestSql_Click), new ToolStripButton("清除缓存", null, this.btnClearCache_Click),
-                toolStripSeparator6, toolStripSplitButton1, new ToolStripButton("退出", Resources.Exit2, this.btnExit_Click)
+                toolStripSeparator6, toolStripSplitButtonUserManage, new ToolStripButton("退出", Resources.Exit2, this.btnExit_Click)
             });
-            this.toolStripMenuItem1 = new ToolStripMenuItem("显示主窗口");
-            this.toolStripMenuItem2 = new ToolStripMenuItem("打印状态");
+            this.menuItemShow = new ToolStripMenuItem("显示主窗口");
+            this.menuItemPrintState = new ToolStripMenuItem("打印状态");
             this.toolStripSeparator1 = new ToolStripSeparator();
             this.toolStripSeparator2 = new ToolStripSeparator();
-            this.toolStripMenuItem3 = new ToolStripMenuItem("退出", Resources.Exit2);
+            this.menuItemExit = new ToolStripMenuItem("退出", Resources.Exit2);
             this.contextMenuTray = new ContextMenuStrip(this.components);
             this.notifyIcon = new NotifyIcon(this.components)
             {
@@ -48,11 +48,11 @@ namespace EldeTix.MelvaLio
             this.menuItemClose = new ToolStripMenuItem("关闭窗口");
             this.contextMenuForm = new ContextMenuStrip(this.components);
             this.statusLabelService = new ToolStripStatusLabel();
-            this.statusLabel2 = new ToolStripStatusLabel();
-            this.statusLabel3 = new ToolStripStatusLabel();
+            this.statusLabelDataBase = new ToolStripStatusLabel();
+            this.statusLabelComputer = new ToolStripStatusLabel();
             this.statusLabelRing = new ToolStripStatusLabel();
             this.statusStripMain = new StatusStrip();
-            this.statusStripMain.Items.AddRange(new ToolStripItem[] { statusLabelService, statusLabel2, statusLabel3, statusLabelRing });
+            this.statusStripMain.Items.AddRange(new ToolStripItem[] { statusLabelService, statusLabelDataBase, statusLabelComputer, statusLabelRing });
             this.label1 = new Label { Text = "老板助手", Font = new Font(Font.FontFamily, 14F, FontStyle.Bold), Location = new Point(12, 8), AutoSize = true };
             this.label2 = new Label { Text = "老板用手机随时查看门店的售后与订单", Location = new Point(14, 38), AutoSize = true };
             this.panel1 = new Panel { Dock = DockStyle.Top, Height = 62, BackColor = Color.White };
@@ -60,9 +60,9 @@ namespace EldeTix.MelvaLio
             this.bossHelperUCtrl = new BossHelperUCtrl { Location = new Point(0, 4) };
             this.panel2 = new Panel { Dock = DockStyle.Left, Width = 424 };
             this.panel2.Controls.Add(this.bossHelperUCtrl);
-            this.richTextBox1 = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, BackColor = Color.White };
+            this.richTextBoxState = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, BackColor = Color.White };
             this.panel3 = new Panel { Dock = DockStyle.Fill, Padding = new Padding(4) };
-            this.panel3.Controls.Add(this.richTextBox1);
+            this.panel3.Controls.Add(this.richTextBoxState);
             this.Controls.AddRange(new Control[] { panel3, panel2, panel1, toolStripMain, statusStripMain });
             this.ContextMenuStrip = this.contextMenuForm;
             this.ClientSize = new Size(860, 540);

@@ -45,20 +45,20 @@ namespace EldeTix.MelvaLio
         private const int SC_RESTORE = 0xf120;
         private NotifyIcon notifyIcon;
         private ContextMenuStrip contextMenuTray;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem menuItemShow;
+        private ToolStripMenuItem menuItemPrintState;
         private ToolStripSeparator toolStripSeparator1;
-        private ToolStripMenuItem toolStripMenuItem3;
+        private ToolStripMenuItem menuItemExit;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStrip toolStripMain;
         private ToolStripSeparator toolStripSeparator3;
         private StatusStrip statusStripMain;
         private ToolStripStatusLabel statusLabelService;
-        private ToolStripStatusLabel statusLabel2;
-        private ToolStripStatusLabel statusLabel3;
+        private ToolStripStatusLabel statusLabelDataBase;
+        private ToolStripStatusLabel statusLabelComputer;
         private ToolStripStatusLabel statusLabelRing;
         private Panel panel1;
-        private RichTextBox richTextBox1;
+        private RichTextBox richTextBoxState;
         private Panel panel2;
         private Label label1;
         private Label label2;
@@ -67,9 +67,9 @@ namespace EldeTix.MelvaLio
         private ToolStripSeparator toolStripSeparator4;
         private ToolStripMenuItem menuItemClose;
         private ToolStripSeparator toolStripSeparator5;
-        private ToolStripSplitButton toolStripSplitButton1;
+        private ToolStripSplitButton toolStripSplitButtonUserManage;
         private ToolStripSeparator toolStripSeparator6;
-        private ToolStripMenuItem toolStripMenuItem4;
+        private ToolStripMenuItem menuItemUserList;
         private ToolStripButton toolStripButtonStart;
         private ToolStripButton toolStripButtonStop;
         private ToolStripSeparator toolStripSeparator7;
@@ -162,15 +162,15 @@ namespace EldeTix.MelvaLio
         {
             this.contextMenuTray.Items.AddRange(new ToolStripItem[]
             {
-                toolStripMenuItem1, toolStripMenuItem2, toolStripSeparator1,
+                menuItemShow, menuItemPrintState, toolStripSeparator1,
                 new ToolStripMenuItem("响铃服务", null, this.menuRingService_Click),
                 new ToolStripMenuItem("服务器列表", null, this.menuServerList_Click),
                 new ToolStripMenuItem("清除缓存", null, this.menuClearCache_Click),
-                toolStripSeparator2, toolStripMenuItem3
+                toolStripSeparator2, menuItemExit
             });
-            this.toolStripMenuItem1.Click += new EventHandler(this.menuShow_Click);
-            this.toolStripMenuItem2.Click += new EventHandler(this.menuPrintState_Click);
-            this.toolStripMenuItem3.Click += new EventHandler(this.menuExit_Click);
+            this.menuItemShow.Click += new EventHandler(this.menuShow_Click);
+            this.menuItemPrintState.Click += new EventHandler(this.menuPrintState_Click);
+            this.menuItemExit.Click += new EventHandler(this.menuExit_Click);
             this.contextMenuForm.Items.AddRange(new ToolStripItem[]
             {
                 new ToolStripMenuItem("清除缓存", null, this.menuClearCache_Click), toolStripSeparator4, menuItemClose
@@ -189,8 +189,8 @@ namespace EldeTix.MelvaLio
         private void DisplayStatusMsg()
         {
             this.statusLabelService.Text = "服务：" + (this.bossHelperUCtrl.ServiceRunning ? "运行中" : "已停止");
-            this.statusLabel2.Text = "数据库：" + (AppProperty.DbConfig == null ? "" : AppProperty.DbConfig.Data.DataBaseName);
-            this.statusLabel3.Text = "计算机：" + SystemInformation.ComputerName;
+            this.statusLabelDataBase.Text = "数据库：" + (AppProperty.DbConfig == null ? "" : AppProperty.DbConfig.Data.DataBaseName);
+            this.statusLabelComputer.Text = "计算机：" + SystemInformation.ComputerName;
         }
 
         private void SystemLogin()
@@ -240,7 +240,7 @@ namespace EldeTix.MelvaLio
             this.DisplayStatusMsg();
             if (this.printState)
             {
-                this.richTextBox1.AppendText(string.Format("{0:HH:mm:ss} {1}\n", DateTime.Now, text));
+                this.richTextBoxState.AppendText(string.Format("{0:HH:mm:ss} {1}\n", DateTime.Now, text));
             }
         }
 
@@ -253,7 +253,7 @@ namespace EldeTix.MelvaLio
 
         private void ResetPrintState()
         {
-            this.richTextBox1.Clear();
+            this.richTextBoxState.Clear();
         }
 
         private void ClearCachePrintState(string text)

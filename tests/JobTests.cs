@@ -205,14 +205,14 @@ public class JobTests
     {
         AppMainForm main = new AppMainForm();
         Call(main, "btnClearCache_Click", null, EventArgs.Empty);
-        Assert.Contains("缓存已清除", Get<RichTextBox>(main, "richTextBox1").Text);
+        Assert.Contains("缓存已清除", Get<RichTextBox>(main, "richTextBoxState").Text);
         main.Show();
         Call(main, "menuClose_Click", null, EventArgs.Empty);
         Assert.False(main.Visible);
         Call(main, "menuShow_Click", null, EventArgs.Empty);
         Assert.True(main.Visible);
         Call(main, "menuRingService_Click", null, EventArgs.Empty);
-        Assert.Contains("响铃服务：未开启", Get<RichTextBox>(main, "richTextBox1").Text);
+        Assert.Contains("响铃服务：未开启", Get<RichTextBox>(main, "richTextBoxState").Text);
         Call(main, "menuServerList_Click", null, EventArgs.Empty);
         Assert.Contains(Messages, m => m.Contains("老板助手服务地址"));
         answer = DialogResult.Cancel;
@@ -228,7 +228,7 @@ public class JobTests
         AppMainForm main = new AppMainForm();
         Call(main, "btnDownTestSql_Click", null, EventArgs.Empty);
         Assert.Equal(File.ReadAllText(Path.Combine(Dir, "MelvaLio.sql")), File.ReadAllText(SavedSql));
-        Assert.Contains(SavedSql, Get<RichTextBox>(main, "richTextBox1").Text);
+        Assert.Contains(SavedSql, Get<RichTextBox>(main, "richTextBoxState").Text);
     }
 
     [Fact]
