@@ -128,11 +128,11 @@ public class JobTests
     {
         int port = new Random().Next(20000, 30000);
         BossHelperUCtrl ctrl = new BossHelperUCtrl();
-        Get<TextBox>(ctrl, "textBox2").Text = "localhost";
-        Get<NumericUpDown>(ctrl, "numEdit1").Value = port;
+        Get<TextBox>(ctrl, "txtServer").Text = "localhost";
+        Get<NumericUpDown>(ctrl, "numPort").Value = port;
         ctrl.UpdateParamsSave();
         ctrl = new BossHelperUCtrl();
-        Assert.Equal(port, (int)Get<NumericUpDown>(ctrl, "numEdit1").Value);
+        Assert.Equal(port, (int)Get<NumericUpDown>(ctrl, "numPort").Value);
 
         ctrl.SyncOrderIsClose();
         ctrl.ServiceStart();
@@ -190,7 +190,7 @@ public class JobTests
         grid.CurrentCell = grid.Rows[before].Cells[0];
         UserModifyForm modify = new UserModifyForm { RowUser = ((DataRowView)grid.CurrentRow.DataBoundItem).Row };
         modify.Show();
-        Get<TextBox>(modify, "txtValue2").Text = "改名";
+        Get<TextBox>(modify, "txtUserName").Text = "改名";
         Call(modify, "btnSave_Click", null, EventArgs.Empty);
         Call(list, "FillUserInfos");
         Assert.Equal("改名", grid.Rows[before].Cells[2].Value);

@@ -27,32 +27,32 @@ namespace EldeTix.MelvaLio.WinUI.Ctrls
     /// </summary>
     public partial class BossHelperUCtrl : UserControl
     {
-        private TextBoxReadOnly textBox1;
+        private TextBoxReadOnly txtShopCode;
         private Label label1;
-        private NumEditReadOnly numEdit1;
+        private NumEditReadOnly numPort;
         private Label label2;
-        private GlassButtonEn glassButton1;
+        private GlassButtonEn glassButtonSaveParams;
         private GroupBox groupBox1;
         private Label label3;
-        private TextBoxReadOnly textBox2;
-        private NumEditReadOnly numEdit2;
+        private TextBoxReadOnly txtServer;
+        private NumEditReadOnly numInterval;
         private Label label4;
         private Label label5;
-        private LinkLabel linkLabel1;
+        private LinkLabel linkLabelMobileHelp;
         private Label label6;
         private Label label7;
-        private GlassButtonEn glassButton2;
+        private GlassButtonEn glassButtonService;
         private LabelLine labelLine1;
-        private TextBoxReadOnly textBox3;
+        private TextBoxReadOnly txtAddress;
         private Label label8;
-        private PictureBox pictureBox1;
-        private Label label9;
+        private PictureBox pictureBoxAddrType;
+        private Label labelServiceState;
         private Label label10;
-        private Label label11;
+        private Label labelLastSync;
         private Label label12;
-        private CheckBox checkBox1;
-        private ComboBoxReadOnly comboBox1;
-        private Label label13;
+        private CheckBox checkBoxSyncOnStart;
+        private ComboBoxReadOnly comboBoxAddrType;
+        private Label labelMessage;
         private GroupBox groupBox2;
         private GroupBox groupBox3;
         private Label label14;
@@ -93,34 +93,34 @@ namespace EldeTix.MelvaLio.WinUI.Ctrls
         private void InitControls()
         {
             Settings settings = Settings.Default;
-            textBox1.Text = settings.BossShopCode;
-            textBox2.Text = settings.BossServer;
-            numEdit1.Value = settings.BossPort;
-            numEdit2.Value = settings.BossInterval;
-            checkBox1.Checked = settings.BossSyncOnStart;
-            comboBox1.SelectedIndex = settings.BossAddrType;
+            txtShopCode.Text = settings.BossShopCode;
+            txtServer.Text = settings.BossServer;
+            numPort.Value = settings.BossPort;
+            numInterval.Value = settings.BossInterval;
+            checkBoxSyncOnStart.Checked = settings.BossSyncOnStart;
+            comboBoxAddrType.SelectedIndex = settings.BossAddrType;
             ShowState();
         }
 
         private void BindEvents()
         {
-            glassButton1.Click += delegate
+            glassButtonSaveParams.Click += delegate
             {
                 if (EventBtnParamsChange != null)
                 {
                     EventBtnParamsChange(this, EventArgs.Empty);
                 }
             };
-            glassButton2.Click += delegate
+            glassButtonService.Click += delegate
             {
                 if (EventBtnServiceChange != null)
                 {
                     EventBtnServiceChange(this, EventArgs.Empty);
                 }
             };
-            linkLabel1.LinkClicked += delegate { new MobileHelper().Show(this); };
-            comboBox1.SelectedIndexChanged += delegate { ShowState(); };
-            numEdit1.ValueChanged += delegate { ShowState(); };
+            linkLabelMobileHelp.LinkClicked += delegate { new MobileHelper().Show(this); };
+            comboBoxAddrType.SelectedIndexChanged += delegate { ShowState(); };
+            numPort.ValueChanged += delegate { ShowState(); };
             syncTimer.Tick += delegate { SyncAll(); };
         }
 
@@ -133,23 +133,23 @@ namespace EldeTix.MelvaLio.WinUI.Ctrls
                 Print("老板助手服务已在运行");
                 return;
             }
-            if (checkBox1.Checked)
+            if (checkBoxSyncOnStart.Checked)
             {
                 SyncAll();
             }
             try
             {
-                bossService.Start(textBox2.Text, (int)numEdit1.Value);
+                bossService.Start(txtServer.Text, (int)numPort.Value);
             }
             catch (Exception ex)
             {
-                MessageBoxApp.Show(string.Format("端口 {0} 无法开启服务（可能已被占用）：{1}", numEdit1.Value, ex.Message));
+                MessageBoxApp.Show(string.Format("端口 {0} 无法开启服务（可能已被占用）：{1}", numPort.Value, ex.Message));
                 return;
             }
-            syncTimer.Interval = (int)Math.Max(1, numEdit2.Value) * 60000;
-            syncTimer.Enabled = numEdit2.Value > 0;
+            syncTimer.Interval = (int)Math.Max(1, numInterval.Value) * 60000;
+            syncTimer.Enabled = numInterval.Value > 0;
             ShowState();
-            Print("老板助手服务已开启：" + textBox3.Text);
+            Print("老板助手服务已开启：" + txtAddress.Text);
         }
 
         public void ServiceStop()
@@ -179,12 +179,12 @@ namespace EldeTix.MelvaLio.WinUI.Ctrls
         public void UpdateParamsSave()
         {
             Settings settings = Settings.Default;
-            settings.BossShopCode = textBox1.Text;
-            settings.BossServer = textBox2.Text;
-            settings.BossPort = (int)numEdit1.Value;
-            settings.BossInterval = (int)numEdit2.Value;
-            settings.BossSyncOnStart = checkBox1.Checked;
-            settings.BossAddrType = comboBox1.SelectedIndex;
+            settings.BossShopCode = txtShopCode.Text;
+            settings.BossServer = txtServer.Text;
+            settings.BossPort = (int)numPort.Value;
+            settings.BossInterval = (int)numInterval.Value;
+            settings.BossSyncOnStart = checkBoxSyncOnStart.Checked;
+            settings.BossAddrType = comboBoxAddrType.SelectedIndex;
             settings.Save();
             Print("参数已保存");
         }
@@ -200,7 +200,7 @@ namespace EldeTix.MelvaLio.WinUI.Ctrls
         private List<string> Addresses()
         {
             List<string> hosts = new List<string>();
-            if (textBox2.Text == "+" || textBox2.Text == "*")
+            if (txtServer.Text == "+" || txtServer.Text == "*")
             {
                 hosts.Add("localhost");
                 foreach (IPAddress ip in Dns.GetHostAddresses(Dns.GetHostName()))
@@ -213,23 +213,23 @@ namespace EldeTix.MelvaLio.WinUI.Ctrls
             }
             else
             {
-                hosts.Add(textBox2.Text);
+                hosts.Add(txtServer.Text);
             }
-            return hosts.ConvertAll(host => string.Format("http://{0}:{1}/", host, numEdit1.Value));
+            return hosts.ConvertAll(host => string.Format("http://{0}:{1}/", host, numPort.Value));
         }
 
         private void ShowState()
         {
             List<string> addresses = Addresses();
-            bool net = comboBox1.SelectedIndex == 1;
-            textBox3.Text = addresses[net ? addresses.Count - 1 : 0];
-            pictureBox1.Image = net ? Resources.NetAddr : Resources.LocalAddr;
-            label9.Text = bossService.IsRunning ? "运行中" : "已停止";
+            bool net = comboBoxAddrType.SelectedIndex == 1;
+            txtAddress.Text = addresses[net ? addresses.Count - 1 : 0];
+            pictureBoxAddrType.Image = net ? Resources.NetAddr : Resources.LocalAddr;
+            labelServiceState.Text = bossService.IsRunning ? "运行中" : "已停止";
         }
 
         private void Print(string text)
         {
-            label13.Text = text;
+            labelMessage.Text = text;
             MBStateMsg.Print(text);
         }
 
@@ -261,9 +261,9 @@ namespace EldeTix.MelvaLio.WinUI.Ctrls
 
         private void Sync(string name, string title, string sql)
         {
-            DataTable table = DbHelper.ExecuteQuery(MBDBConfigApp.DbConfig, sql, new SqlParameter("@ShopCode", textBox1.Text));
+            DataTable table = DbHelper.ExecuteQuery(MBDBConfigApp.DbConfig, sql, new SqlParameter("@ShopCode", txtShopCode.Text));
             MBDataCache.SetData(name, table);
-            label11.Text = DateTime.Now.ToString("HH:mm:ss");
+            labelLastSync.Text = DateTime.Now.ToString("HH:mm:ss");
             Print(string.Format("同步{0}：{1} 条", title, table.Rows.Count));
         }
 
