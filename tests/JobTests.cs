@@ -176,13 +176,13 @@ public class JobTests
         DataGridView grid = Get<DataGridView>(list, "dataGridViewList");
         int before = grid.Rows.Count;
         UserModifyForm add = new UserModifyForm { RowAdd = true };
-        foreach (string name in new[] { "txtValue1", "txtValue2", "txtValue3", "txtPass1" })
+        foreach (string name in new[] { "txtUserID", "txtUserName", "txtUserValue", "txtPassword" })
         {
             Get<TextBox>(add, name).Text = "u" + name;
         }
         Call(add, "btnSave_Click", null, EventArgs.Empty);
         Assert.Equal(DialogResult.None, add.DialogResult); // confirmation differs
-        Get<TextBox>(add, "txtPassConfirm").Text = "utxtPass1";
+        Get<TextBox>(add, "txtPassConfirm").Text = "utxtPassword";
         Call(add, "btnSave_Click", null, EventArgs.Empty);
         Call(list, "FillUserInfos");
         Assert.Equal(before + 1, grid.Rows.Count);
@@ -235,7 +235,7 @@ public class JobTests
     public void LinkOpensMobileHelper()
     {
         BossHelperUCtrl ctrl = new BossHelperUCtrl();
-        Call(Get<LinkLabel>(ctrl, "linkLabel1"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+        Call(Get<LinkLabel>(ctrl, "linkLabelMobileHelp"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
         Assert.Contains(Application.OpenForms.Cast(), f => f is EldeTix.MelvaLio.WinUI.Help.MobileHelper);
     }
 }

@@ -17,10 +17,10 @@ namespace EldeTix.MelvaLio.WinUI.Forms
             this.toolstripbtnDelete = new ToolStripButton("删除", Resources.delete, this.toolstripbtnDelete_Click);
             this.toolstripbtnClose = new ToolStripButton("退出", Resources.Exit2, this.toolstripbtnClose_Click);
             this.toolStrip1.Items.AddRange(new ToolStripItem[] { toolstripbtnAdd, toolStripSeparator1, toolstripbtnModify, toolStripSeparator2, toolstripbtnDelete, toolstripbtnClose });
-            this.Column1 = new DataGridViewTextBoxColumn { HeaderText = "序号", DataPropertyName = "Id", Width = 60 };
-            this.Column2 = new DataGridViewTextBoxColumn { HeaderText = "用户", DataPropertyName = "UserID" };
-            this.Column3 = new DataGridViewTextBoxColumn { HeaderText = "姓名", DataPropertyName = "UserName" };
-            this.Column4 = new DataGridViewTextBoxColumn { HeaderText = "验证值", DataPropertyName = "UserValue" };
+            this.ColumnId = new DataGridViewTextBoxColumn { HeaderText = "序号", DataPropertyName = "Id", Width = 60 };
+            this.ColumnUserID = new DataGridViewTextBoxColumn { HeaderText = "用户", DataPropertyName = "UserID" };
+            this.ColumnUserName = new DataGridViewTextBoxColumn { HeaderText = "姓名", DataPropertyName = "UserName" };
+            this.ColumnUserValue = new DataGridViewTextBoxColumn { HeaderText = "验证值", DataPropertyName = "UserValue" };
             this.dataGridViewList = new DataGridView
             {
                 Dock = DockStyle.Fill,
@@ -29,7 +29,7 @@ namespace EldeTix.MelvaLio.WinUI.Forms
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
                 MultiSelect = false
             };
-            this.dataGridViewList.Columns.AddRange(new DataGridViewColumn[] { Column1, Column2, Column3, Column4 });
+            this.dataGridViewList.Columns.AddRange(new DataGridViewColumn[] { ColumnId, ColumnUserID, ColumnUserName, ColumnUserValue });
             this.Controls.Add(this.dataGridViewList);
             this.Controls.Add(this.toolStrip1);
             this.ClientSize = new Size(480, 320);

@@ -41,10 +41,10 @@ namespace EldeTix.MelvaLio.WinUI.Forms
         private ToolStripButton toolstripbtnDelete;
         private ToolStripButton toolstripbtnClose;
         private DataGridView dataGridViewList;
-        private DataGridViewTextBoxColumn Column1;
-        private DataGridViewTextBoxColumn Column2;
-        private DataGridViewTextBoxColumn Column3;
-        private DataGridViewTextBoxColumn Column4;
+        private DataGridViewTextBoxColumn ColumnId;
+        private DataGridViewTextBoxColumn ColumnUserID;
+        private DataGridViewTextBoxColumn ColumnUserName;
+        private DataGridViewTextBoxColumn ColumnUserValue;
         private IContainer components = null;
 
         /// <summary>

@@ -11,13 +11,13 @@ namespace EldeTix.MelvaLio.WinUI.Forms
         {
             this.components = new System.ComponentModel.Container();
             this.label1 = Put(this, new Label(), "用户", 30, 24, 70);
-            this.txtValue1 = Put(this, new TextBoxReadOnly(), "", 110, 20, 200);
+            this.txtUserID = Put(this, new TextBoxReadOnly(), "", 110, 20, 200);
             this.label2 = Put(this, new Label(), "姓名", 30, 56, 70);
-            this.txtValue2 = Put(this, new TextBoxReadOnly(), "", 110, 52, 200);
+            this.txtUserName = Put(this, new TextBoxReadOnly(), "", 110, 52, 200);
             this.label3 = Put(this, new Label(), "验证值", 30, 88, 70);
-            this.txtValue3 = Put(this, new TextBoxReadOnly(), "", 110, 84, 200);
+            this.txtUserValue = Put(this, new TextBoxReadOnly(), "", 110, 84, 200);
             this.label4 = Put(this, new Label(), "密码", 30, 120, 70);
-            this.txtPass1 = Put(this, new TextBoxReadOnly { UseSystemPasswordChar = true }, "", 110, 116, 200);
+            this.txtPassword = Put(this, new TextBoxReadOnly { UseSystemPasswordChar = true }, "", 110, 116, 200);
             this.label5 = Put(this, new Label(), "确认密码", 30, 152, 70);
             this.txtPassConfirm = Put(this, new TextBoxReadOnly { UseSystemPasswordChar = true }, "", 110, 148, 200);
             this.label6 = Put(this, new Label { ForeColor = Color.Gray }, "各项都必须填写", 30, 182, 280);

@@ -38,16 +38,16 @@ namespace EldeTix.MelvaLio.WinUI.Forms
     {
         private XPButton btnSave;
         private XPButton btnClose;
-        private TextBoxReadOnly txtValue1;
-        private TextBoxReadOnly txtPass1;
+        private TextBoxReadOnly txtUserID;
+        private TextBoxReadOnly txtPassword;
         private Label label1;
         private Label label2;
         private TextBoxReadOnly txtPassConfirm;
         private Label label3;
         private Label label4;
-        private TextBoxReadOnly txtValue2;
+        private TextBoxReadOnly txtUserName;
         private Label label5;
-        private TextBoxReadOnly txtValue3;
+        private TextBoxReadOnly txtUserValue;
         private Label label6;
         private Label label7;
         private IContainer components = null;
@@ -111,11 +111,11 @@ namespace EldeTix.MelvaLio.WinUI.Forms
             {
                 return;
             }
-            txtValue1.Text = myRowUser["UserID"].ToString();
-            txtValue2.Text = myRowUser["UserName"].ToString();
-            txtValue3.Text = myRowUser["UserValue"].ToString();
-            txtPass1.Text = myRowUser["UserPwd"].ToString();
-            txtPassConfirm.Text = txtPass1.Text;
+            txtUserID.Text = myRowUser["UserID"].ToString();
+            txtUserName.Text = myRowUser["UserName"].ToString();
+            txtUserValue.Text = myRowUser["UserValue"].ToString();
+            txtPassword.Text = myRowUser["UserPwd"].ToString();
+            txtPassConfirm.Text = txtPassword.Text;
         }
 
         #endregion
@@ -124,23 +124,23 @@ namespace EldeTix.MelvaLio.WinUI.Forms
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtValue1.Text.Length == 0 || txtValue2.Text.Length == 0 || txtValue3.Text.Length == 0 || txtPass1.Text.Length == 0)
+            if (txtUserID.Text.Length == 0 || txtUserName.Text.Length == 0 || txtUserValue.Text.Length == 0 || txtPassword.Text.Length == 0)
             {
                 MessageBoxApp.Show("用户、姓名、验证值和密码都必须填写！");
                 return;
             }
-            if (txtPass1.Text != txtPassConfirm.Text)
+            if (txtPassword.Text != txtPassConfirm.Text)
             {
                 MessageBoxApp.Show("两次输入的密码不一致！");
                 return;
             }
             if (myRowAdd)
             {
-                UserManage.Add(txtValue1.Text, txtValue2.Text, txtValue3.Text, txtPass1.Text);
+                UserManage.Add(txtUserID.Text, txtUserName.Text, txtUserValue.Text, txtPassword.Text);
             }
             else
             {
-                UserManage.Modify(myRowUser["Id"], txtValue1.Text, txtValue2.Text, txtValue3.Text, txtPass1.Text);
+                UserManage.Modify(myRowUser["Id"], txtUserID.Text, txtUserName.Text, txtUserValue.Text, txtPassword.Text);
             }
             this.DialogResult = DialogResult.OK;
         }
